@@ -35,12 +35,12 @@ public class actionOfSuperPower : MonoBehaviour {
 		if (Application.loadedLevelName == "Level5") 
 		{
 			diamond1 = GameObject.FindWithTag("diamond1");
-			diamond1 = GameObject.FindWithTag("diamond2");
-			diamond1 = GameObject.FindWithTag("diamond3");
+			diamond2 = GameObject.FindWithTag("diamond2");
+			diamond3 = GameObject.FindWithTag("diamond3");
 		}
 		if (Application.loadedLevelName == "Level6") 
 		{
-			box = GameObject.FindWithTag("book");
+			book = GameObject.FindWithTag("book");
 		}
 		if (Application.loadedLevelName == "Level10") 
 		{
@@ -70,7 +70,8 @@ public class actionOfSuperPower : MonoBehaviour {
 
 			if (statScript.enemiesNo == 0) 
 			{
-				if(Application.loadedLevelName != "Level4")
+				if(Application.loadedLevelName != "Level4" && Application.loadedLevelName != "Level5" &&
+				   Application.loadedLevelName != "Level6" && Application.loadedLevelName != "Level8")
 				{
 					Invoke("level_complete",3f);
 				}

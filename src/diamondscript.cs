@@ -8,10 +8,13 @@ public class diamondscript : MonoBehaviour
 	GameObject health;
     void Start()
     {
-		// player and health are looked up only in Level9.
+		// player is looked up only in Level9; health only outside it, where a pickup refills it.
 		if (Application.loadedLevelName == "Level9") 
 		{
 			player = GameObject.FindWithTag ("Player");
+		}
+		else
+		{
 			health = GameObject.FindWithTag ("fill");
 		}
     }
