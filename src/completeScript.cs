@@ -77,14 +77,18 @@ public class completeScript : MonoBehaviour
 				    Application.loadedLevelName != "Level5" &&
 				    Application.loadedLevelName != "Level6" &&
 				    Application.loadedLevelName != "Level8") {
+					flag = false;
 					Invoke ("level_complete", 3f);
 				} else {
 					if (Application.loadedLevelName == "Level4" && !box.activeInHierarchy) {
+						flag = false;
 						Invoke ("level_complete", 3f);
 					} else if (Application.loadedLevelName == "Level5" && !diamond1.activeInHierarchy && !diamond2.activeInHierarchy && !diamond3.activeInHierarchy) {
+						flag = false;
 						Invoke ("level_complete", 3f);
 					} else if (Application.loadedLevelName == "Level6" && !book.activeInHierarchy) {
 							print ("Complete");
+							flag = false;
 							Invoke ("level_complete", 3f);
 					} else if (Application.loadedLevelName == "Level8") 
 					{

@@ -63,6 +63,12 @@ public class LevelGoalTests : SceneTest
 		Engine.Run(0.2f);
 		Assert.True(stat.complete_panel.activeSelf);
 		Assert.Equal(1000, PlayerPrefs.GetInt("score"));
+
+		// Pausing and resuming over the complete panel completes nothing more.
+		stat.pause();
+		stat.resume();
+		Engine.Run(4);
+		Assert.Equal(1000, PlayerPrefs.GetInt("score"));
 	}
 
 	[Fact]
