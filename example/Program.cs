@@ -31,7 +31,7 @@ goal.statScript = stat;
 v_AIController[] enemies = Enumerable.Range(1, 2).Select(n =>
 {
 	GameObject enemy = Make("enemy" + n, "Enemy");
-	enemy.AddComponent<kjj>().script = goal;
+	enemy.AddComponent<enemyDeathScript>().script = goal;
 	return enemy.AddComponent<v_AIController>();
 }).ToArray();
 

@@ -24,7 +24,7 @@ public class completeScript : MonoBehaviour
 	void Start ()
 	{
 		against = GameObject.FindGameObjectsWithTag("Enemy");
-		// Copies the count set in GameStat.Awake. kjj decrements this copy, not enemiesNo.
+		// Copies the count set in GameStat.Awake. enemyDeathScript decrements this copy, not enemiesNo.
 		enemies = statScript.enemiesNo;
 		if (Application.loadedLevelName == "Level4") 
 		{
@@ -44,7 +44,7 @@ public class completeScript : MonoBehaviour
 		{
 			sword = GameObject.FindWithTag("sword");
 			// The sword and the Level9 diamonds start hidden and are shown later, by the goal
-			// check or by kjj.
+			// check or by enemyDeathScript.
 			sword.SetActive(false);
 		}
 		if (Application.loadedLevelName == "Level9") 

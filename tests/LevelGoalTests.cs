@@ -7,7 +7,7 @@ using Xunit;
 public class LevelGoalTests : SceneTest
 {
 	/// <summary>
-	/// completeScript and the level's enemies, each counting its death with kjj.
+	/// completeScript and the level's enemies, each counting its death with enemyDeathScript.
 	/// </summary>
 	static completeScript Goal(GameStat stat, int enemies)
 	{
@@ -17,7 +17,7 @@ public class LevelGoalTests : SceneTest
 		{
 			GameObject enemy = Make("enemy" + n, "Enemy");
 			enemy.AddComponent<v_AIController>();
-			enemy.AddComponent<kjj>().script = goal;
+			enemy.AddComponent<enemyDeathScript>().script = goal;
 		}
 		return goal;
 	}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class kjj : MonoBehaviour {
+public class enemyDeathScript : MonoBehaviour {
 
 
 	public completeScript script;
