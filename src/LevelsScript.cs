@@ -9,7 +9,7 @@ public class LevelsScript : MonoBehaviour
 	public GameObject[] LockedLevels;
 	public GameObject[] objective_panel_array;
 	public GameObject start_button;
-	private int a;
+	private int levelNumber;
 	private int prev;
 	public GameObject loading_panel;
 	public static int adsCounter = 0;
@@ -44,9 +44,9 @@ public class LevelsScript : MonoBehaviour
 		// from 1, and start() loads "Level" plus it.
 		name = EventSystem.current.currentSelectedGameObject.name;
 				print (name);
-				a = int.Parse(name);
-				prev = a - 1;
-				objective_panel_array [a - 1].SetActive (true);
+				levelNumber = int.Parse(name);
+				prev = levelNumber - 1;
+				objective_panel_array [levelNumber - 1].SetActive (true);
 
 		start_button.GetComponent<Button> ().interactable = true;
 		
