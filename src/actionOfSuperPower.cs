@@ -52,7 +52,7 @@ public class actionOfSuperPower : MonoBehaviour {
 	void Update()
 	{
 		// flag limits this to one pass per kill. OnTriggerEnter sets it again after each hit.
-		if (flag && AI.GetComponent<Invector.vCharacter> ().currentHealth == 0 && flag == true) 
+		if (flag && AI.GetComponent<Invector.vCharacter> ().currentHealth == 0) 
 		{
 			flag = false;
 			// In Level10, one remaining enemy reveals the boss and zero schedules completion.
