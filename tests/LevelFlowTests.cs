@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 5 to 10: a level's opening, pause, complete, failed, countdown and the ads on leaving it.
+// A level's opening, pause, complete, failed, countdown and the ads on leaving it.
 public class LevelFlowTests : SceneTest
 {
 	static show_car_on_level Opening()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11 to 14: kills and level goals, pickups, the super power and the statue.
+// Kills and level goals, pickups, the super power and the statue.
 public class LevelGoalTests : SceneTest
 {
 	/// <summary>

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 4: the main menu and the level selection.
+// The main menu and the level selection.
 public class MenuTests : SceneTest
 {
 	static menuscript Menu()
